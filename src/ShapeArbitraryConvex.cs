@@ -267,9 +267,9 @@ namespace Xen2D
         {
             for (int i = 0; i < NumSides; ++i)
             {
-                // Raw _pointList values are passed without _offset, so vertices are tested at
-                // their unmoved positions. The other shape's Vertices are read the same way below.
-                if (other.Contains(_pointList[i]))
+                // This shape's vertices are tested where the shape stands now, with _offset. The
+                // other shape's Vertices are read as they are below.
+                if (other.Contains(_pointList[i] + _offset))
                 {
                     return true;
                 }

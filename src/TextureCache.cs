@@ -9,7 +9,7 @@ namespace Xen2D
     /// the assets, and all loading happens in the XenCache base constructor. The single-argument
     /// constructor falls back to Globals.Content, so that must already be set when it runs.
     /// </summary>
-    public class TextureCache : XenCache<Texture2D>
+    public class TextureCache : XenCache<Texture2D>, ITextureCache
     {
         /// <summary>
         /// Generates the texture cache by initializing all elements within the type over to the cache.
