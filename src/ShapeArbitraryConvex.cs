@@ -268,16 +268,18 @@ namespace Xen2D
             for (int i = 0; i < NumSides; ++i)
             {
                 // This shape's vertices are tested where the shape stands now, with _offset. The
-                // other shape's Vertices are read as they are below.
+                // other shape's Vertices are moved by its own offset below.
                 if (other.Contains(_pointList[i] + _offset))
                 {
                     return true;
                 }
             }
 
+            ShapeArbitraryConvex otherConvex = other as ShapeArbitraryConvex;
+            Vector2 otherOffset = (otherConvex != null) ? otherConvex._offset : VectorUtility.Zero;
             for (int i = 0; i < other.NumSides; ++i)
             {
-                if (Contains(other.Vertices[i]))
+                if (Contains(other.Vertices[i] + otherOffset))
                 {
                     return true;
                 }

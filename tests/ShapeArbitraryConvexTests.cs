@@ -96,6 +96,10 @@ namespace Xen2D.Tests
             var movedAway = ShapeArbitraryConvex.Acquire(Square(1, 1, 2, 2));
             movedAway.Center = new Vector2(50, 50);
             Assert.False(movedAway.Intersects(ShapeArbitraryConvex.Acquire(Square(0, 0, 4, 4))));
+
+            var movedIn = ShapeArbitraryConvex.Acquire(Square(100, 100, 101, 101));
+            movedIn.Center = new Vector2(5, 5);
+            Assert.True(ShapeArbitraryConvex.Acquire(Square(0, 0, 10, 10)).Intersects(movedIn));
         }
 
         [Fact]
