@@ -11,15 +11,15 @@ namespace Xen2D
         private ISpriteFontInfo _spriteFontInfo;
         public virtual ISpriteFontInfo SpriteFontInfo
         {
-            get => this._spriteFontInfo;
-            protected set => this._spriteFontInfo = value;
+            get => _spriteFontInfo;
+            protected set => _spriteFontInfo = value;
         }
 
         private StringBuilder _text;
         public virtual StringBuilder Text
         {
-            get => this._text;
-            protected set => this._text = value;
+            get => _text;
+            protected set => _text = value;
         }
 
         public static Text2D Acquire(SpriteFontDescriptor spriteFont, StringBuilder text) { return Acquire(spriteFont, text, Vector2.Zero); }
@@ -31,15 +31,13 @@ namespace Xen2D
         {
             Debug.Assert(null != spriteFont);
             Debug.Assert(null != text);
-            var r = Acquire();
-            r.Reset(spriteFont, text);
+            var result = Acquire();
+            result.Reset(spriteFont, text);
             // Origin is set after Reset because Reset rebuilds the rendering extent.
-            r.RenderingExtent.Origin = origin;
-            return r;
+            result.RenderingExtent.Origin = origin;
+            return result;
         }
 
-        public Text2D()
-        { }
         protected override void ResetDirectState()
         {
             base.ResetDirectState();
