@@ -57,9 +57,9 @@ namespace Xen2D
         {
             // A pooled instance may hold an earlier shape; Reset overwrites its points, center and
             // offset before it is handed out.
-            ShapeArbitraryConvex rslt = _pool.Acquire();
-            rslt.Reset(clockwisePointList);
-            return rslt;
+            ShapeArbitraryConvex result = _pool.Acquire();
+            result.Reset(clockwisePointList);
+            return result;
         }
         #endregion Methods
 
