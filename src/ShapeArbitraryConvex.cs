@@ -170,9 +170,8 @@ namespace Xen2D
 
             for (int i = 0; i < NumSides; ++i)
             {
-                Vector2 curPoint = clockwisePointList[i];
                 // Entries past NumSides keep stale points from earlier use and are never read.
-                _pointList[i] = curPoint;
+                _pointList[i] = clockwisePointList[i];
             }
 
             _center = CalculateCenterPoint(this);
@@ -387,8 +386,7 @@ namespace Xen2D
             }
             // This is the average of the vertices, not the area centroid. Vertices are weighted
             // equally, so a cluster of points pulls the center toward it.
-            Vector2 centerPoint = summativePoints / shape.NumSides;
-            return centerPoint;
+            return summativePoints / shape.NumSides;
         }
         #endregion Methods
     }
